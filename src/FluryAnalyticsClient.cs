@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class FluryAnalyticsClient : MonoBehaviour
+{
+    public string androidId;
+    public string iosId;
+    void Start()
+    {
+		// Only Android and iOS start a session. On other platforms Init is never called.
+		if(UnityEngine.Application.platform == RuntimePlatform.Android){
+			FluryWrapper.Init(androidId);
+		}else if(UnityEngine.Application.platform == RuntimePlatform.IPhonePlayer){
+			FluryWrapper.Init(iosId);
+		}
+    }
+
+	/// <summary>
+	/// The session is ended even if it was never started.
+	/// </summary>
+	void OnDestroy(){
+		FluryWrapper.EndSession ();
+	}
+}
