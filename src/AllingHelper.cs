@@ -68,6 +68,10 @@ public class AllignHelper : MonoBehaviour
         }
     }
 }
+public enum Allign
+{
+    Center, Top, Bottom, Left, Right
+}
 [System.Serializable]
 public class Rule
 {

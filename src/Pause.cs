@@ -1,0 +1,4 @@
+
+public class Pause {
+	public static bool paused;
+}
