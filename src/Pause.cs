@@ -1,4 +1,3 @@
-
 public class Pause {
 	public static bool paused;
 }
