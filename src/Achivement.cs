@@ -22,9 +22,9 @@ public class Achivement : MonoBehaviour {
 		this.achievement = achievement;
 		this.platform = platform;
 		hidden = achievement.hidden;
-		// Later reports on iOS use percent (progress*100), while this reads percentCompleted
-		// directly as a fraction.
-		progress = (float)achievement.percentCompleted;
+		// iOS gives percentCompleted in percent, as its reports send it (progress*100); elsewhere it is
+		// read as a fraction.
+		progress = (float)achievement.percentCompleted / (Application.platform == RuntimePlatform.IPhonePlayer? 100: 1);
 		opened = progress >= 1.0f;
 	}
 	public void ProgressUp(float delta){

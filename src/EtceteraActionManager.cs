@@ -19,6 +19,14 @@ public class EtceteraActionManager : MonoBehaviour {
 		EtceteraAndroidManager.askForReviewWillOpenMarketEvent += HandleaskForReviewWillOpenMarketEvent;
 	}
 
+	void OnDestroy()
+	{
+		EtceteraAndroidManager.alertButtonClickedEvent -= HandlealertButtonClickedEvent;
+		EtceteraAndroidManager.askForReviewDontAskAgainEvent -= HandleaskForReviewDontAskAgainEvent;
+		EtceteraAndroidManager.askForReviewRemindMeLaterEvent -= HandleaskForReviewRemindMeLaterEvent;
+		EtceteraAndroidManager.askForReviewWillOpenMarketEvent -= HandleaskForReviewWillOpenMarketEvent;
+	}
+
 	private void HandleaskForReviewWillOpenMarketEvent ()
 	{
 		EventDispatcher.InvokeEvent("RATE_NOW", this.gameObject);

@@ -27,10 +27,10 @@ public class FluryWrapper{
 
 	}
 	public static void EndSession(){
-		FlurryAndroid.onEndSession ();
+
 	}
 }
-#elif UNITY_EDITOR || UNITY_WEBPLAYER
+#else
 using System.Collections.Generic;
 public class FluryWrapper{
 	public static void Init(string key){

@@ -90,6 +90,10 @@ public class DeviceTests : Scene
 		Application.platform = RuntimePlatform.Android;
 		EventDispatcher.InvokeEvent("GameOver");
 		Assert.Equal("apple=50 google=0.5", Reported());
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		GlobalScores.current.LoadAchivements(a => achievement.SetAchivement(a.First(x => x.id == "apple"), scores.platform));
+		EventDispatcher.InvokeEvent("GameOver");
+		Assert.Equal("apple=50 google=0.5", Reported());
 	}
 
 	[Fact]
@@ -139,6 +143,9 @@ public class DeviceTests : Scene
 	[Fact]
 	public void DeviceDialogsAnswerThroughEventsAndNotificationsAreKeptById()
 	{
+		var reloaded = Add<EtceteraActionManager>();
+		Engine.Frame(0);
+		GameObject.Destroy(reloaded.gameObject);
 		Add<EtceteraActionManager>();
 		Engine.Frame(0);
 		var answers = new List<string>();
