@@ -24,6 +24,7 @@ public class LevelController : MonoBehaviour {
 		EventDispatcher.RegisterEvent("ScoreUp", this.gameObject, OnScoreUp);
 		border.dStep = levels[current].borderDownSpeed;
 		RandomColor.colorsCount = levels[current].colorsCount;
+		spawner.timeToSpawn = levels[current].spawnInterval;
 
 	}
 	
@@ -35,6 +36,7 @@ public class LevelController : MonoBehaviour {
 			current += 1;
 			if(current >= levels.Length){
 				current = levels.Length - 1;
+				return;
 			}
 			border.dStep = levels[current].borderDownSpeed;
 			RandomColor.colorsCount = levels[current].colorsCount;

@@ -40,7 +40,7 @@ public class LevelTests : Scene
 		ComboMaker.score = 5;
 		EventDispatcher.InvokeEvent("ScoreUp", 1);
 		Assert.Equal(0, levels.current);
-		Assert.Equal(new object[] { 1 }, levelUps);
+		Assert.Empty(levelUps);
 	}
 
 	[Fact]
