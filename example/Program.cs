@@ -92,7 +92,7 @@ var size = group.gameObject.AddComponent<ComboSizeAchievement>();
 size.achievement = group;
 size.target = 5;
 Make("Achievements").AddComponent<AchievementsManager>().achievements = new[] { pops, morePops, mult, group };
-Make("Analytics").AddComponent<FluryAnalyticsClient>().androidId = "example-android-key";
+Make("Analytics").AddComponent<FlurryAnalyticsClient>().androidId = "example-android-key";
 Make("Etcetera").AddComponent<EtceteraActionManager>();
 var balance = Make("Balance").AddComponent<BalanceFormer>();
 balance.levelCtrl = levelCtrl;

@@ -127,16 +127,16 @@ public class DeviceTests : Scene
 	[Fact]
 	public void AnalyticsSessionOpensWithThePlatformsKeyAndClosesOnDestroy()
 	{
-		var client = Add<FluryAnalyticsClient>(f => { f.androidId = "android key"; f.iosId = "ios key"; });
+		var client = Add<FlurryAnalyticsClient>(f => { f.androidId = "android key"; f.iosId = "ios key"; });
 		Engine.Frame(0);
 		Assert.Equal("android key", FlurryAndroid.session);
 		GameObject.Destroy(client.gameObject);
 		Assert.Null(FlurryAndroid.session);
 		Application.platform = RuntimePlatform.IPhonePlayer;
-		Add<FluryAnalyticsClient>(f => { f.androidId = "android key"; f.iosId = "ios key"; });
+		Add<FlurryAnalyticsClient>(f => { f.androidId = "android key"; f.iosId = "ios key"; });
 		Engine.Frame(0);
 		Assert.Equal("ios key", FlurryAndroid.session);
-		FluryWrapper.LogEvent("Popped", new Dictionary<string, string>());
+		FlurryWrapper.LogEvent("Popped", new Dictionary<string, string>());
 		Assert.Equal("Popped", FlurryAndroid.events.Last());
 	}
 

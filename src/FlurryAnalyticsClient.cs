@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class FluryAnalyticsClient : MonoBehaviour
+public class FlurryAnalyticsClient : MonoBehaviour
 {
     public string androidId;
     public string iosId;
@@ -8,9 +8,9 @@ public class FluryAnalyticsClient : MonoBehaviour
     {
 		// Only Android and iOS start a session. On other platforms Init is never called.
 		if(UnityEngine.Application.platform == RuntimePlatform.Android){
-			FluryWrapper.Init(androidId);
+			FlurryWrapper.Init(androidId);
 		}else if(UnityEngine.Application.platform == RuntimePlatform.IPhonePlayer){
-			FluryWrapper.Init(iosId);
+			FlurryWrapper.Init(iosId);
 		}
     }
 
@@ -18,6 +18,6 @@ public class FluryAnalyticsClient : MonoBehaviour
 	/// The session is ended even if it was never started.
 	/// </summary>
 	void OnDestroy(){
-		FluryWrapper.EndSession ();
+		FlurryWrapper.EndSession ();
 	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 #if UNITY_ANDROID
 using System.Collections.Generic;
-public class FluryWrapper {
+public class FlurryWrapper {
 		public static void Init(string key){
         FlurryAndroid.setContinueSessionMillis(500000L);
         FlurryAndroid.setLogEnabled(true);
@@ -19,7 +19,7 @@ public class FluryWrapper {
 }
 #elif UNITY_IOS
 using System.Collections.Generic;
-public class FluryWrapper{
+public class FlurryWrapper{
 	public static void Init(string key){
 		
 	}
@@ -32,7 +32,7 @@ public class FluryWrapper{
 }
 #else
 using System.Collections.Generic;
-public class FluryWrapper{
+public class FlurryWrapper{
 	public static void Init(string key){
 
 	}
