@@ -15,10 +15,10 @@ public class AccelInput : MonoBehaviour {
 		var acceleration = Input.acceleration.x;
 		// Tilt below 0.1 is ignored as a dead zone. Otherwise the curve maps |x| to a fraction of
 		// angleMax, and the sign gives the side.
-		var query = factor.Evaluate(Mathf.Abs(Input.acceleration.x))*Mathf.Sign(Input.acceleration.x);
+		var tilt = factor.Evaluate(Mathf.Abs(acceleration))*Mathf.Sign(acceleration);
 		if(Mathf.Abs(acceleration) < 0.1f){
-			query = 0;
+			tilt = 0;
 		}
-		Physics2D.gravity = Quaternion.Euler(Vector3.forward*query*angleMax) * gravityReserve;
+		Physics2D.gravity = Quaternion.Euler(Vector3.forward*tilt*angleMax) * gravityReserve;
 	}
 }

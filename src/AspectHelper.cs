@@ -8,15 +8,15 @@ public class AspectHelper : MonoBehaviour {
 		// Only aspects narrower than about 0.7 enlarge an orthographic view. For example, 0.5
 		// gives 0.667/0.5, which scales the size by 1.33.
 		if(targetCamera.aspect < 0.7){
-			var query = etalon/targetCamera.aspect;
+			var scale = etalon/targetCamera.aspect;
 			if(targetCamera.isOrthoGraphic){
-				targetCamera.orthographicSize *= query;
+				targetCamera.orthographicSize *= scale;
 			}
 		}
 		// A perspective camera is always scaled, whatever its aspect.
 		if(!targetCamera.isOrthoGraphic){
-			var query = etalon/targetCamera.aspect;
-			targetCamera.fieldOfView *= query;
+			var scale = etalon/targetCamera.aspect;
+			targetCamera.fieldOfView *= scale;
 		}
 	}
 }
