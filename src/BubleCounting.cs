@@ -10,8 +10,8 @@ public class BubleCounting : MonoBehaviour {
 	void OnBallCrash(object obj){
 		int ballCount = (int)obj;
 		// Each ScoreUp adds size/target. For example, 5 popped with a target of 100 adds 0.05.
-		var query = (float)ballCount/(float)target;
-		achievement.ProgressUp(query);
+		var delta = (float)ballCount/target;
+		achievement.ProgressUp(delta);
 	}
 	public Achivement achievement;
 	public int target;

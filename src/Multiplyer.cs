@@ -9,7 +9,7 @@ public class Multiplyer : MonoBehaviour {
 	/// <summary>
 	/// This is progress toward the next threshold. For example, val 6 with threshold 10 gives 0.6.
 	/// </summary>
-	public float progress{get{return (float)val/(float)levels[current];}}
+	public float progress{get{return (float)val/levels[current];}}
 	void Start () {
 		EventDispatcher.RegisterEvent("ScoreUp", this.gameObject, OnScoreUp);
 
