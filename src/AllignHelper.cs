@@ -50,20 +50,16 @@ public class AllignHelper : MonoBehaviour
                 transform.position = cam.transform.position;
                 break;
             case Allign.Top:
-                var top = new Vector3(transform.position.x, cam.transform.position.y + cam.orthographicSize - rule.shift, transform.position.z);
-                transform.position = top;
+                transform.position = new Vector3(transform.position.x, cam.transform.position.y + cam.orthographicSize - rule.shift, transform.position.z);
                 break;
             case Allign.Bottom:
-                var bot = new Vector3(transform.position.x, cam.transform.position.y - cam.orthographicSize + rule.shift, transform.position.z);
-                transform.position = bot;
+                transform.position = new Vector3(transform.position.x, cam.transform.position.y - cam.orthographicSize + rule.shift, transform.position.z);
                 break;
             case Allign.Left:
-                var left = new Vector3(cam.transform.position.x - cam.orthographicSize * cam.aspect + rule.shift, transform.position.y, transform.position.z);
-                transform.position = left;
+                transform.position = new Vector3(cam.transform.position.x - cam.orthographicSize * cam.aspect + rule.shift, transform.position.y, transform.position.z);
                 break;
             case Allign.Right:
-                var right = new Vector3(cam.transform.position.x + cam.orthographicSize * cam.aspect - rule.shift, transform.position.y, transform.position.z);
-                transform.position = right;
+                transform.position = new Vector3(cam.transform.position.x + cam.orthographicSize * cam.aspect - rule.shift, transform.position.y, transform.position.z);
                 break;
         }
     }

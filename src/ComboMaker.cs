@@ -70,9 +70,8 @@ public class ComboMaker : MonoBehaviour {
 		if(list != null){
 			score = list.Count;
 			// The score grows as size to the power size-1, plus 1. For example, 3 gives 9+1=10.
-			var delta = (int)Mathf.Pow(score, score - 1) + 1;
 			var data = new ComboData();
-			data.score = delta;
+			data.score = (int)Mathf.Pow(score, score - 1) + 1;
 			data.size = score;
 			data.color = (obj.renderer as SpriteRenderer).color;
 			EventDispatcher.InvokeEvent("Combo", data);
@@ -114,9 +113,8 @@ public class ComboMaker : MonoBehaviour {
 		// mult.
 		int s = 0;
 		if(list.Count > 1){
-			var delta = list.Count * 2 * mult;
 			var data = new ComboData();
-			data.score = s = delta;
+			data.score = s = list.Count * 2 * mult;
 			data.size = list.Count;
 			data.color = (obj.renderer as SpriteRenderer).color;
 			data.pos = obj.transform.position;
